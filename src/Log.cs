@@ -4,6 +4,11 @@ using System.Collections.Generic;
 namespace EasyGenerico
 {
     /// <summary>
+    /// Livello di una voce di log
+    /// </summary>
+    public enum LogLevel { Debug, Info, Warning, Error }
+
+    /// <summary>
     /// Classe di controllo delle voci di log
     /// </summary>
     public  class LogRow

@@ -39,7 +39,7 @@ namespace EasyGenerico
         private Panel panel4;
         private Panel panel6;
         private controls.DeviceStatus deviceStatus;
-        private controls.Albero navTree;
+        private controls.NavigationTree navTree;
         public Panel tabContainer;
         private ToolStripMenuItem infromazioniToolStripMenuItem;
         private ToolStripMenuItem esciToolStripMenuItem;
@@ -101,15 +101,15 @@ namespace EasyGenerico
 			// WindowManager.Nav is set before the tree is given its environment and tabs, so
 			// anything reached from loadTabs can already find it.
 			WindowManager.Nav = navTree;
-			navTree.setEnv(this);
+			navTree.SetEnv(this);
 
-			deviceStatus.setStatus(0,"");
+			deviceStatus.SetStatus(0,"");
 
 
-			navTree.loadTabs();
-			navTree.loadAsset("ConfigurazioneGenerale, ConfigurazioneNumeri,ConfigurazioneSMS");
+			navTree.LoadTabs();
+			navTree.LoadAsset("ConfigurazioneGenerale, ConfigurazioneNumeri,ConfigurazioneSMS");
 			
-			_Splash.hideSplash();
+			_Splash.HideSplash();
 
 
 			_Message = new Messaggio();
@@ -478,7 +478,7 @@ namespace EasyGenerico
                     // the device has to be reconnected before any further operation.
                     RTU.UpdateFW(f.FileName);
                     RTU.Close();
-                    deviceStatus.setStatus(0, "");
+                    deviceStatus.SetStatus(0, "");
                 }
 
             }
@@ -502,9 +502,9 @@ namespace EasyGenerico
         {
             Logger.Add(LogLevel.Info, "Checking Updates..");
             if(e.Argument == null)
-                e.Result = Updater.CheckUpdate(false,UpdaterWorker);
+                e.Result = Updater.CheckEasyUpdate(false,UpdaterWorker);
             else
-                e.Result = Updater.CheckUpdate((bool)e.Argument, UpdaterWorker);
+                e.Result = Updater.CheckEasyUpdate((bool)e.Argument, UpdaterWorker);
         }
 
         private void UpdaterWorker_ProgressChanged(object sender, ProgressChangedEventArgs e)
@@ -569,7 +569,7 @@ namespace EasyGenerico
 		{
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Principale));
             this.panelLeftBar = new System.Windows.Forms.Panel();
-            this.navTree = new EasyGenerico.controls.Albero();
+            this.navTree = new EasyGenerico.controls.NavigationTree();
             this.panel3 = new System.Windows.Forms.Panel();
             this.panelDeviceStatus = new System.Windows.Forms.Panel();
             this.deviceStatus = new EasyGenerico.controls.DeviceStatus();

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.IO.Ports;
 using Modbus.Device;
-using Modbus.Data;
 using Modbus.IO;
 
 namespace EasyGenerico

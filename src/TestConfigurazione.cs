@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
-using EasyModbus;
 using System.Windows.Forms;
 using System.IO.Ports;
 

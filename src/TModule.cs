@@ -1,0 +1,11 @@
+using System.Windows.Forms;
+
+namespace EasyGenerico
+{
+    /// <summary>
+    /// Base dei pannelli di configurazione
+    /// </summary>
+    public class TModule : UserControl
+    {
+    }
+}
