@@ -173,6 +173,8 @@ namespace EasyGenerico
                 // tento la connessione
                 Sender = FirstConnection(1000);
                 _connected = Sender.ReceiveDeviceIDRegister(Worker);
+                if (Sender.LastError != null)
+                    LastErrorMessage = Sender.LastError.Message;
             }
             catch (Exception ex)
             {
@@ -240,7 +242,10 @@ namespace EasyGenerico
             {
                 // A K64 machine id with a different model register is treated as incompatible.
                 if (Sender.IDRegisters[4] != Model.FW_K64_MODEL)
+                {
+                    _connected = false;
                     return -1;
+                }
                 // hardware easy 3
                 _ishw2 = true;
                 _need_update = false;
