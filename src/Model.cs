@@ -91,5 +91,14 @@ namespace EasyGenerico
         public static ushort CMD_EXE_CTRL_ON = 32771;
         public static ushort CMD_EXE_CTRL_OFF = 32770;
 
+        /// <summary>
+        /// Bit del registro degli ingressi digitali (7)
+        /// </summary>
+        public enum DIN_FLAGS { DIN1 = 0x01, DIN2 = 0x02, DIN3 = 0x04, DIN4 = 0x08 }
+        /// <summary>
+        /// Bit del registro delle uscite (8)
+        /// </summary>
+        public enum DO1_FLAGS { DO1_L1 = 0x01, DO1_L2 = 0x02 }
+
     }
 }

@@ -9,7 +9,11 @@ namespace EasyGenerico
 {
     public class Command
     {
-        public int Type { get; set; }
+        /// <summary>
+        /// CMD_TYPE1 scrive un registro (Value), CMD_TYPE2 un blocco (Values)
+        /// </summary>
+        public enum CMD_TYPES { CMD_TYPE1 = 0, CMD_TYPE2 }
+        public CMD_TYPES Type { get; set; }
         public ushort Reg { get; set; }
         public ushort Value { get; set; }
         public ushort[] Values { get; set; }
