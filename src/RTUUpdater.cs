@@ -266,7 +266,11 @@ namespace EasyGenerico
         // -1-NOT COMPATIBLE
         private int checkFirmwareUpdate(FWInfo info)
         {
-            return 3;
+            if (!info.IsFirmwareMachineCompatible || (info.MACHINE_ID & 0xFF00) != Target.Machine_ID)
+                return -1;
+            if (info.REVISION == Target.Rev && info.BUILD == Target.BUILD)
+                return 0;
+            return 1;
         }
 
         // DO UPDATE
@@ -414,7 +418,7 @@ namespace EasyGenerico
 
         private void background_UpdateCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            _form.Hide();
+            _form.Close();
 
             if (e.Error != null)
             {
