@@ -34,7 +34,7 @@ namespace EasyGenerico
             Worker.ReportProgress(40, "controllo aggiornamenti...");
             try
             {
-                xDoc.Load("https://www.dratefen.example/Software/Easy_CEI_0_16/cei.xml");
+                xDoc.Load(Properties.Settings.Default.UpdateXmlUrl);
                 HostError = false;
             }
             catch (Exception x)
