@@ -1,6 +1,5 @@
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using EasyGenerico.controls;
 using Xunit;
@@ -15,11 +14,7 @@ namespace EasyGenerico.Tests
         internal static MainForm Start()
         {
             new splash().Show();
-            for (int i = 0; i < 500 && !Application.OpenForms.OfType<MainForm>().Any(); i++)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
+            UnitStandIn.WaitFor(() => Application.OpenForms.OfType<MainForm>().Any());
             return Application.OpenForms.OfType<MainForm>().Single();
         }
 

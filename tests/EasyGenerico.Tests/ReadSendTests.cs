@@ -13,9 +13,8 @@ namespace EasyGenerico.Tests
         [InlineData("K64", 0x1001)]
         public void SentProjectIsReadBackFromTheUnit(string Preset, int FlagsAnd)
         {
-            using (UnitStandIn own = Preset == "K60" ? null : new UnitStandIn("/dev/ttyUSB1", Preset))
+            using (UnitStandIn unit = UnitStandIn.Of(Preset))
             {
-                UnitStandIn unit = own ?? UnitStandIn.Default;
                 Assert.Equal(0, unit.Connect());
                 Target.CreateConnection().SendRegister("REC_MODE1", 0x0010, true);
 

@@ -11,9 +11,8 @@ namespace EasyGenerico.Tests
         [InlineData("K64")]
         public void PanelShowsTheLiveStateAndSendsCommands(string Preset)
         {
-            using (UnitStandIn own = Preset == "K60" ? null : new UnitStandIn("/dev/ttyUSB1", Preset))
+            using (UnitStandIn unit = UnitStandIn.Of(Preset))
             {
-                UnitStandIn unit = own ?? UnitStandIn.Default;
                 Assert.Equal(0, unit.Connect());
                 TestConfigurazione panel = new TestConfigurazione();
                 Func<string, string> text = name => MainFormTests.Find<Control>(panel, name).Text;

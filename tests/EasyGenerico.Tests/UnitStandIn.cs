@@ -18,6 +18,14 @@ namespace EasyGenerico.Tests
     {
         public static readonly UnitStandIn Default = new UnitStandIn();
 
+        /// <summary>
+        /// The default stand-in for K60, else one of the test's own on /dev/ttyUSB1
+        /// </summary>
+        public static UnitStandIn Of(string Preset)
+        {
+            return Preset == "K60" ? Default : new UnitStandIn("/dev/ttyUSB1", Preset);
+        }
+
         public readonly string Port;
         private readonly string _log;
         private readonly string _folder;
@@ -85,6 +93,7 @@ namespace EasyGenerico.Tests
             Assert.True(Condition());
         }
 
+        // Stops what the test's own line started; the default stand-in belongs to stubs/with-device.sh
         public void Dispose()
         {
             foreach (Process process in new[] { _unit, _socat })
