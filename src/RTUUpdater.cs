@@ -277,14 +277,15 @@ namespace EasyGenerico
         private void background_DoUpdate(object sender, DoWorkEventArgs e)
         {
             BackgroundWorker worker = sender as BackgroundWorker;
+            FileStream fs = null;
+            BinaryReader br = null;
+            RTUModel UPDATER = null;
 
             try
             {
                 if (_firmwareSize > 0 && _firmwarePath != null && File.Exists(_firmwarePath))
                 {
                     // READ FILES
-                    FileStream fs = null;
-                    BinaryReader br = null;
 
                     if (_firmwarePath != null && _firmwarePath.Trim() != "")
                     {
@@ -292,7 +293,7 @@ namespace EasyGenerico
                         br = new BinaryReader(fs);
                     }
 
-                    RTUModel UPDATER = Target.CreateConnection(1000);
+                    UPDATER = Target.CreateConnection(1000);
 
                     UPDATER.Connect();
 
@@ -348,7 +349,7 @@ namespace EasyGenerico
                                         Address += 128;
 
                                         worker.ReportProgress(2 + (((Address * 98) + (firmwareAdjSize / 2)) / firmwareAdjSize), $"{(128*count):n}/{firmwareAdjSize:n} Bytes");
-                                        Retry_Value = 1;
+                                        Retry_Value = 40;
                                         blockSend = true;
                                     }
                                     else
@@ -399,6 +400,9 @@ namespace EasyGenerico
             {
                 Logger.Add(LogLevel.Debug, "ERROR: " + ex.Message ,ex);
                 // MANAGE ERROR
+                br?.Close();
+                fs?.Close();
+                UPDATER?.Close();
                 throw new Exception( ex.Message);
             }
         }

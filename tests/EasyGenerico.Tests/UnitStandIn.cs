@@ -67,6 +67,14 @@ namespace EasyGenerico.Tests
         }
 
         /// <summary>
+        /// Stops (STOP) or resumes (CONT) the test's own unit, as a unit that does not answer for a while
+        /// </summary>
+        public void Signal(string Name)
+        {
+            Process.Start("kill", "-" + Name + " " + _unit.Id).WaitForExit();
+        }
+
+        /// <summary>
         /// Connects Target to this line as the connection dialog does
         /// </summary>
         public int Connect()
