@@ -482,7 +482,8 @@ namespace EasyGenerico
             {
                 // The queued commands are snapshotted and sent before the test read, so one poll
                 // both applies the pending commands and reads the new state.
-                var commands = _commands.ToArray();
+                Command[] commands;
+                lock (_commands) commands = _commands.ToArray();
                 Logger.Add(LogLevel.Debug, $"Sending commands: {_commands.Count}");
                 foreach(var cmd in commands)
                 {
@@ -494,8 +495,9 @@ namespace EasyGenerico
                 }
                 if (commands.Length != _commands.Count)
                     Console.WriteLine("Commands Error");
-                // Commands queued during the send loop are also discarded by this Clear.
-                _commands.Clear();
+                // Only the commands sent are removed; those queued during the send loop wait for the
+                // next call.
+                lock (_commands) _commands.RemoveRange(0, commands.Length);
             }
             else
                 Logger.Add(LogLevel.Debug, $"No commands to send.");
@@ -514,7 +516,7 @@ namespace EasyGenerico
         /// </summary>
         public static void AppendCommand(Command cmd)
         {
-            _commands.Add(cmd);
+            lock (_commands) _commands.Add(cmd);
         }
 
         /// <summary>

@@ -258,37 +258,37 @@ namespace EasyGenerico
                 else
                 {
                     labelBatteryValue.Text = String.Format("{0}", (Convert.ToDouble(vBatt) / 1000).ToString("0.00"));
-                    if( vBatt > 3600 && vBatt < 3650 )
+                    if( vBatt >= 3600 && vBatt < 3650 )
                     {
                         labelBatteryLevelValue.Text = String.Format("{0}/{1}", 1, 7);
                         progressBarBatteryLevel.Value = 1;
                     }
-                    if( vBatt > 3650 && vBatt < 3700 )
+                    if( vBatt >= 3650 && vBatt < 3750 )
                     {
                         labelBatteryLevelValue.Text = String.Format("{0}/{1}", 2, 7);
                         progressBarBatteryLevel.Value = 2;
                     }
-                    if( vBatt > 3750 && vBatt < 3800 )
+                    if( vBatt >= 3750 && vBatt < 3800 )
                     {
                         labelBatteryLevelValue.Text = String.Format("{0}/{1}", 3, 7);
                         progressBarBatteryLevel.Value = 3;
                     }
-                    if( vBatt > 3800 && vBatt < 3850 )
+                    if( vBatt >= 3800 && vBatt < 3900 )
                     {
                         labelBatteryLevelValue.Text = String.Format("{0}/{1}", 4, 7);
                         progressBarBatteryLevel.Value = 4;
                     }
-                    if( vBatt > 3900 && vBatt < 3950 )
+                    if( vBatt >= 3900 && vBatt < 4000 )
                     {
                         labelBatteryLevelValue.Text = String.Format("{0}/{1}", 5, 7);
                         progressBarBatteryLevel.Value = 5;
                     }
-                    if( vBatt > 4000 && vBatt < 4050 )
+                    if( vBatt >= 4000 && vBatt < 4050 )
                     {
                         labelBatteryLevelValue.Text = String.Format("{0}/{1}", 6, 7);
                         progressBarBatteryLevel.Value = 6;
                     }
-                    if( vBatt > 4050 )
+                    if( vBatt >= 4050 )
                     {
                         labelBatteryLevelValue.Text = String.Format("{0}/{1}", 7, 7);
                         progressBarBatteryLevel.Value = 7;
@@ -300,11 +300,11 @@ namespace EasyGenerico
                 int iGsmLevel = RTUHelper.RegToInt16(regs[ADDRESSREG_GSM_SIGNAL]);
                 if( iGsmLevel == 0 )
                 {
+                    labelGsmLevelValue.Text = "0/7";
                     labelGsmLevelValue.Text = "UREG";
                     labelGsmLevelValue.ForeColor = System.Drawing.Color.Red;
                     progressBarGsmLevel.Value = 0;
                     labelGsmDbmValue.Text = "0";
-                    labelGsmLevelValue.Text = "0/7";
                 }
                 else if( iGsmLevel > -52 )
                 {

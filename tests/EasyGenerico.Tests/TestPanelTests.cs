@@ -1,4 +1,5 @@
 using System;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -30,6 +31,12 @@ namespace EasyGenerico.Tests
                     Assert.Equal("OK", text("labelPIN"));
                     Assert.Equal("Registrato [READY]", text("labelREG"));
 
+                    Target.AppendCommand(new Command() { Reg = 17, Value = 3720 });
+                    UnitStandIn.WaitFor(() => text("labelBatteryValue") == "3.72");
+                    Assert.Equal("2/7", text("labelBatteryLevelValue"));
+                    Target.AppendCommand(new Command() { Reg = 17, Value = 3840 });
+                    UnitStandIn.WaitFor(() => text("labelBatteryLevelValue") == "4/7");
+
                     MainFormTests.Find<Button>(panel, "buttonON").PerformClick();
                     UnitStandIn.WaitFor(() => text("label1DOUT1") == "ON" && text("label1DOUT2") == "ON");
                     MainFormTests.Find<Button>(panel, "buttonOFF").PerformClick();
@@ -46,6 +53,27 @@ namespace EasyGenerico.Tests
                 {
                     MainFormTests.Find<Button>(panel, "buttonClose").PerformClick();
                 }
+            }
+        }
+
+        [Fact]
+        public void ACommandQueuedWhileOthersAreSentGoesOutWithTheNextPoll()
+        {
+            using (UnitStandIn unit = new UnitStandIn("/dev/ttyUSB1", "K60"))
+            {
+                Assert.Equal(0, unit.Connect());
+                Target.AppendCommand(new Command() { Reg = 9000, Value = 0x8003 });
+                unit.Signal("STOP");
+                Thread poll = new Thread(() => Target.ReadTestRegs(UnitStandIn.Worker()));
+                poll.Start();
+                Thread.Sleep(300);
+                Target.AppendCommand(new Command() { Reg = 9000, Value = 0x8002 });
+                unit.Signal("CONT");
+                poll.Join();
+                Assert.Contains("9000 <- 0x8003 outputs on", unit.Log);
+
+                Target.ReadTestRegs(UnitStandIn.Worker());
+                UnitStandIn.WaitFor(() => unit.Log.Contains("9000 <- 0x8002 outputs off"));
             }
         }
     }
