@@ -194,6 +194,7 @@ namespace EasyGenerico
             this._projectname = "";
             btnNavSalva_Click(null, null);
             loadDefaultProject();
+            this._projectname = "";
 
         }
 
@@ -238,12 +239,11 @@ namespace EasyGenerico
             Dictionary<string, string> registers = modbus.Registers;
             if ((registers != null) && (localregisters != null))
             {
-                // Convert.ToInt16 throws OverflowException above 32767, and a missing key throws
-                // KeyNotFoundException, so each FLAGS_* register must be present and within Int16
-                // range.
-                Int16 flagsComposito = Convert.ToInt16(registers["FLAGS_COMPOSTO"]);
-                Int16 flagsPIN = Convert.ToInt16(registers["FLAGS_PIN"]);
-                Int16 flagsAND = Convert.ToInt16(registers["FLAGS_AND"]);
+                // The registers are read unsigned, so the flags are converted as Int32 and values
+                // above 32767 fit.
+                Int32 flagsComposito = Convert.ToInt32(registers["FLAGS_COMPOSTO"]);
+                Int32 flagsPIN = Convert.ToInt32(registers["FLAGS_PIN"]);
+                Int32 flagsAND = Convert.ToInt32(registers["FLAGS_AND"]);
                 // The debug flags are read as Int32 so that 0xFFFF (65535) fits and can be
                 // compared directly.
                 Int32 debugflags1 = Convert.ToInt32(registers["FLAGS_DEBUG1"]);

@@ -231,10 +231,12 @@ namespace EasyGenerico
         private void nuovoToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // The current project is offered for saving before the defaults replace it. Cancelling
-            // still loads the defaults, and ProjectName stays empty.
+            // still loads the defaults. ProjectName is empty afterwards, so the new project is not
+            // saved over the one just saved.
             ProjectName = "";
             btnNavSalva_Click(null, null);
             LoadDefaultProject();
+            ProjectName = "";
         }
 
         private void apriToolStripMenuItem_Click(object sender, EventArgs e)
@@ -280,6 +282,7 @@ namespace EasyGenerico
                 modbusFrm.ShowDialog();
 
                 Dictionary<string, string> RegDictionaryLetto = modbusFrm.Registers;
+                if (RegDictionaryLetto == null) { return; }
 
                 foreach (string key in RegDictionaryLetto.Keys)
                 {
@@ -287,11 +290,11 @@ namespace EasyGenerico
                 }
                 // Read back from the device, FLAGS_COMPOSTO packs the input and output settings as
                 // bits and is unpacked into the per-control tags below. Bits 0x400 and 0x800 are
-                // not mapped. Convert.ToInt16 throws an overflow exception when the text value is
-                // above 32767, so the 0x8000 bit can never come through this conversion.
-                int flags = Convert.ToInt16(RegDictionaryLetto["FLAGS_COMPOSTO"]);
-                int flagsPIN = Convert.ToInt16(RegDictionaryLetto["FLAGS_PIN"]);
-                int flagsDebug = Convert.ToInt16(RegDictionaryLetto["FLAGS_AND"]);
+                // not mapped. The registers are read unsigned, so values above 32767 are converted
+                // as Int32.
+                int flags = Convert.ToInt32(RegDictionaryLetto["FLAGS_COMPOSTO"]);
+                int flagsPIN = Convert.ToInt32(RegDictionaryLetto["FLAGS_PIN"]);
+                int flagsDebug = Convert.ToInt32(RegDictionaryLetto["FLAGS_AND"]);
 
                 int flags_debug1 = Convert.ToInt32(RegDictionaryLetto["FLAGS_DEBUG1"]);
                 int flags_debug2 = Convert.ToInt32(RegDictionaryLetto["FLAGS_DEBUG2"]);

@@ -23,6 +23,43 @@ namespace EasyGenerico.Tests
             return (T)Root.Controls.Find(Name, true)[0];
         }
 
+        /// <summary>
+        /// Runs the action and answers its windows as a user would: the save dialog with the file
+        /// name given, the Modbus window with Chiudi once it is done. Gives the name the save
+        /// dialog proposed.
+        /// </summary>
+        internal static string Answer(string FileName, System.Action Action)
+        {
+            string proposed = null;
+            Timer timer = new Timer() { Interval = 50 };
+            timer.Tick += (sender, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+                {
+                    Button button = form.Controls.OfType<Button>().FirstOrDefault(b => b.Enabled && (b.Text == "Save" || b.Text == "Chiudi"));
+                    ComboBox name = form.Controls.OfType<ComboBox>().FirstOrDefault(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown);
+                    if (button != null && button.Text == "Save" && name != null && proposed == null)
+                    {
+                        proposed = name.Text;
+                        name.Text = FileName;
+                        button.PerformClick();
+                    }
+                    else if (button != null && form is Modbus)
+                        button.PerformClick();
+                }
+            };
+            timer.Start();
+            try
+            {
+                Action();
+            }
+            finally
+            {
+                timer.Dispose();
+            }
+            return proposed;
+        }
+
         [Fact]
         public void StartShowsBothPanelsWithTheDefaultProject()
         {
@@ -72,6 +109,30 @@ namespace EasyGenerico.Tests
             finally
             {
                 File.Delete(project);
+                main.Close();
+            }
+        }
+
+        [Fact]
+        public void NewProjectIsNotSavedOverTheOneSavedBeforeIt()
+        {
+            MainForm main = Start();
+            string saved = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".cei");
+            string created = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".cei");
+            try
+            {
+                Find<TextBox>(main, "textBoxPOD").Text = "IT77";
+                Answer(saved, () => Find<MenuStrip>(main, "topMenu").Items.OfType<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.OfType<ToolStripItem>()).First(i => i.Name == "nuovoToolStripMenuItem").PerformClick());
+                Assert.Contains("TEXTBOXPOD=IT77", File.ReadAllText(saved));
+                Assert.Equal("IT12345678910", Find<TextBox>(main, "textBoxPOD").Text);
+
+                Assert.Equal("Project", Answer(created, () => Find<Button>(main, "btnNavSalva").PerformClick()));
+                Assert.Contains("TEXTBOXPOD=IT77", File.ReadAllText(saved));
+            }
+            finally
+            {
+                File.Delete(saved);
+                File.Delete(created);
                 main.Close();
             }
         }

@@ -53,5 +53,28 @@ namespace EasyGenerico.Tests
                 Assert.Equal("0", read["FLAGS_DEBUG2"]);
             }
         }
+
+        [Fact]
+        public void LeggiTurnsOnTheSettingsOfFlagsAbove32767()
+        {
+            using (UnitStandIn unit = new UnitStandIn("/dev/ttyUSB1", "K60"))
+            {
+                Assert.Equal(0, unit.Connect());
+                Target.CreateConnection().SendRegister("FLAGS_COMPOSTO", 0x8001, true);
+                MainForm main = MainFormTests.Start();
+                string project = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".cei");
+                try
+                {
+                    Assert.False(MainFormTests.Find<CheckBox>(main, "checkBoxIngresso1").Checked);
+                    MainFormTests.Answer(project, () => MainFormTests.Find<Button>(main, "btnNavLeggiM").PerformClick());
+                    Assert.True(MainFormTests.Find<CheckBox>(main, "checkBoxIngresso1").Checked);
+                }
+                finally
+                {
+                    File.Delete(project);
+                    main.Close();
+                }
+            }
+        }
     }
 }
