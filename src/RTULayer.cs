@@ -262,13 +262,14 @@ namespace EasyGenerico
             {
                 if (Connected)
                     d = _Master.ReadHoldingRegisters(SlaveID, from, 1);
+                else
+                    throw new InvalidOperationException("Not connected");
             }
             catch (Exception ex)
             {
                 Logger.Add(LogLevel.Error, "Error ReadHoldingRegister", ex);
+                throw;
             }
-            // When disconnected or after an error d is null, and this index throws a
-            // NullReferenceException.
             return d[0];
         }
 

@@ -284,6 +284,7 @@ namespace EasyGenerico
             }
             catch (Exception ex)
             {
+                _connection?.Close();
                 _lastex = ex;
                 Logger.Add(LogLevel.Error, "^^^ Error in ReceiveRegister", ex);
                 return false;
@@ -324,6 +325,7 @@ namespace EasyGenerico
             }
             catch (Exception ex)
             {
+                _connection?.Close();
                 _IDRegs = null;
                 _lastex = ex;
                 Logger.Add(LogLevel.Error, "Error in ID ReceiveRegister", ex);
@@ -357,6 +359,7 @@ namespace EasyGenerico
             }
             catch (Exception e)
             {
+                _connection?.Close();
                 _TESTRegs = null;
 
                 _lastex = e;
@@ -407,6 +410,7 @@ namespace EasyGenerico
             }
             catch (Exception ex)
             {
+                _connection?.Close();
                 _lastex = ex;
                 Logger.Add(LogLevel.Error, "Error in SendModbusRegisters", ex);
                 return false;
@@ -443,6 +447,7 @@ namespace EasyGenerico
             }
             catch (Exception e)
             {
+                if (AutoOpen) _connection?.Close();
                 _lastex = e;
                 Logger.Add(LogLevel.Error, "Error in SendModbusRegister", e);
                 return false;
@@ -470,6 +475,7 @@ namespace EasyGenerico
             }
             catch (Exception e)
             {
+                if (AutoOpen) _connection?.Close();
                 _lastex = e;
                 Logger.Add(LogLevel.Error, "Error in SendModbusRegister", e);
                 return false;
@@ -497,6 +503,7 @@ namespace EasyGenerico
             }
             catch (Exception e)
             {
+                if (AutoOpen) _connection?.Close();
                 _lastex = e;
                 Logger.Add(LogLevel.Error, "Error in SendRegister", e);
                 return 0;
@@ -524,6 +531,7 @@ namespace EasyGenerico
             }
             catch (Exception e)
             {
+                if (AutoOpen) _connection?.Close();
                 _lastex = e;
                 Logger.Add(LogLevel.Error, "Error in SendModbusRegisters", e);
                 return false;
