@@ -36,7 +36,8 @@ namespace EasyGenerico
 				TextBox text = new TextBox() {
 					Name = string.Format("textBoxNumero{0}", i), 
 					Location = new Point(textBoxNumero1.Location.X, y + (i-1)*25),
-					Size = textBoxNumero1.Size
+					Size = textBoxNumero1.Size,
+					MaxLength = textBoxNumero1.MaxLength
 				};
 				// Row 1 gets the same handler in InitializeComponent.
 				text.Leave += this.text_Leave;

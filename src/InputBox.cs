@@ -30,7 +30,9 @@ namespace EasyGenerico
             prompt.Controls.Add(textLabel);
             prompt.AcceptButton = confirmation;
 
-            return prompt.ShowDialog() == DialogResult.OK ? textBox.Text : DefaultValue;
+            string result = prompt.ShowDialog() == DialogResult.OK ? textBox.Text : DefaultValue;
+            prompt.Dispose();
+            return result;
         }
     }
 }

@@ -56,7 +56,7 @@ namespace EasyGenerico
 		/// <param name="e"></param>
 		private void Completed(object sender, AsyncCompletedEventArgs e)
 		{
-			if (e.Cancelled)
+			if (e.Cancelled || e.Error != null)
 			{
 				_status = 0;
 				labelStatus.Text = "Annullato";

@@ -65,12 +65,18 @@ namespace EasyGenerico
         public void AddDir(string directory)
         {
             ZipFile z = ZipFile.Create( _FileName);
-            z.BeginUpdate();
+            try
+            {
+                z.BeginUpdate();
 
-            addFolderToZip(z, directory);
+                addFolderToZip(z, directory);
 
-            z.CommitUpdate();
-            z.Close();
+                z.CommitUpdate();
+            }
+            finally
+            {
+                z.Close();
+            }
         }
 
         private void addFolderToZip(ZipFile f, string folder)
@@ -119,6 +125,8 @@ namespace EasyGenerico
                         continue;
                     }
                     string directoryName = Path.GetDirectoryName(fullZipToPath);
+                    if (directoryName.Length > 0)
+                        Directory.CreateDirectory(directoryName);
                     ImagePath = fullZipToPath;
 
                     // Unzip file in buffered chunks.

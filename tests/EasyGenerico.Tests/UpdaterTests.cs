@@ -71,6 +71,14 @@ namespace EasyGenerico.Tests
                 Assert.Equal(Path.Combine(folder, "setup.exe"), new Zipper(zip).UnzipExe(folder));
                 Assert.Equal(new[] { Path.Combine(folder, "setup.exe") }, Directory.GetFiles(folder));
                 Assert.False(File.Exists(Path.Combine(folder, "..", "outside.exe")));
+
+                using (ZipOutputStream zs = new ZipOutputStream(File.Create(zip)))
+                {
+                    zs.PutNextEntry(new ZipEntry("bin/app.exe"));
+                    zs.Write(new byte[] { 77, 90 }, 0, 2);
+                }
+                Assert.Equal(Path.Combine(folder, "bin", "app.exe"), new Zipper(zip).UnzipExe(folder));
+                Assert.True(File.Exists(Path.Combine(folder, "bin", "app.exe")));
             }
             finally
             {
